@@ -100,6 +100,8 @@ public class GameController : MonoBehaviour {
         altinSayac = 0;
         altinCount = 0;
         sayacKup = 0;
+        Altin = 0;
+        Elmas = 0;
         Oyun.OyuncuOkSaiyi = 0;
         Dusmanlar = new List<GameObject>();
         RasgeleKonumlar = new List<float>();

@@ -127,7 +127,7 @@ public class KarakterSecimController : MonoBehaviour
 
             K3BtnUcretli.SetActive(false);
 
-            Secildi(1);
+            Secildi(3);
         }
 
     }
@@ -188,11 +188,10 @@ public class KarakterSecimController : MonoBehaviour
         K4Btn.SetActive(true);
         K5Btn.SetActive(true);
 
-        // Per these branches, 1 hides K3Btn, 2 hides K2Btn, 3 hides K1Btn, 4 hides K4Btn and 5
-        // hides K5Btn.
+        // Each of 1 to 5 hides the select button of its own character.
         if (i == 1)
         {
-            K3Btn.SetActive(false);
+            K1Btn.SetActive(false);
         }
         else if (i == 2)
         {
@@ -200,7 +199,7 @@ public class KarakterSecimController : MonoBehaviour
         }
         else if (i == 3)
         {
-            K1Btn.SetActive(false);
+            K3Btn.SetActive(false);
         }
         else if (i == 4)
         {
