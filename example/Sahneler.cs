@@ -41,7 +41,7 @@ public static class Sahneler
         var oyun = Ekle<GameController>("GameController");
         oyun.Balon = oyun.BalonAnim = Balon();
         oyun.Balon.tag = "Balon";
-        oyun.Balon.transform.position = new Vector3(-6, 0, 0);
+        oyun.Balon.transform.position = new Vector3(-6, -1, 0);
         oyun.Balon.AddComponent<Collider2D>();
         oyun.Balon.AddComponent<Animator>();
         oyun.rb = oyun.Balon.AddComponent<Rigidbody2D>();
