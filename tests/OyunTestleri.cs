@@ -155,7 +155,7 @@ public class OyunTestleri
         Assert.Equal(8, GameController.Altin + GameController.Elmas);
         Assert.Equal(("+" + GameController.Altin * 10, 500 + GameController.Altin * 10, 100 + GameController.Elmas),
             (Yazi("KazanilanAltin"), PlayerPrefs.GetInt("Altin"), PlayerPrefs.GetInt("Elmas")));
-        Assert.All(Nesne("Kup1(Clone)").transform.GetChild(0).Cast<Transform>(), p => Assert.Equal("MAltin2", p.GetComponent<Renderer>().material.name));
+        Assert.All(Nesne("Kup1(Clone)").transform.GetChild(0).Cast<Transform>(), p => Assert.Equal("MAltin2", p.gameObject.GetComponent<Renderer>().material.name));
         Assert.False(Nesne("SoruEkrani").activeSelf);
         Assert.True(Bilesen<Animator>("SonucEkraniMenu").GetBool("IsDisabled"));
     }

@@ -160,8 +160,6 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         internal override bool Destroyed => gameObject.Destroyed;
-
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     // Rotation and scale are left out of the world position.
