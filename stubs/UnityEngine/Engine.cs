@@ -32,13 +32,13 @@ namespace UnityEngine
         // One frame: the Starts, the Updates, the triggers, the coroutines, the destroys, a pending scene load, then input's next state.
         public static void Frame()
         {
-            var live = objects.Where(g => g.activeInHierarchy).ToList();
-            foreach (var b in Behaviours(live).Where(b => !b.started))
+            var behaviours = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            foreach (var b in behaviours.Where(b => !b.started))
             {
                 b.started = true;
                 Send(b, "Start");
             }
-            foreach (var b in Behaviours(live).Where(b => b.started && b.gameObject.activeInHierarchy))
+            foreach (var b in behaviours.Where(b => b.gameObject.activeInHierarchy))
             {
                 Send(b, "Update");
             }
@@ -74,8 +74,6 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             frameCount++;
         }
-
-        static List<MonoBehaviour> Behaviours(List<GameObject> gameObjects) => gameObjects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
         // Unity calls these by name, private as they are, and logs what a script throws.
         static void Send(MonoBehaviour b, string method, params object[] args)
