@@ -1,4 +1,5 @@
 // The jobs of Screen_3, the game, played from the menu as a player does.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -124,32 +125,30 @@ public class OyunTestleri
         Assert.Equal(y - 0.5f, Y("Oyuncu"), 2);
     }
 
-    // Hits every piece of the level's cube, then answers the question.
-    static void KupuTamamlaVeCevapla(bool dogru)
+    // Hits every piece of the level's cube and reads the four answers.
+    static List<string> KupuTamamla()
     {
         for (var i = 0; i < 8; i++)
         {
             Vur();
         }
-        var cevaplar = new[] { "A", "B", "C", "D" }.Select(Yazi).ToList();
-        Komut("GameController.DogruCevapKontrolu " + (dogru ? cevaplar.IndexOf("8") : cevaplar.FindIndex(c => c != "8")), "kare 200");
+        return new[] { "A", "B", "C", "D" }.Select(Yazi).ToList();
     }
+
+    static void Cevapla(List<string> cevaplar, bool dogru) =>
+        Komut("GameController.DogruCevapKontrolu " + (dogru ? cevaplar.IndexOf("8") : cevaplar.FindIndex(c => c != "8")), "kare 200");
 
     [Fact]
     public void TamamlananKupSorulurDogruCevapSeviyeVeKazancVerir()
     {
         Oyun();
-        for (var i = 0; i < 8; i++)
-        {
-            Vur();
-        }
+        var cevaplar = KupuTamamla();
         Assert.True(Nesne("SoruEkrani").activeSelf && GameController.Paused);
         Assert.Equal(new Vector3(-7.51f, 5.19f, 5.07f), Nesne("Kup1(Clone)").transform.position);
         Assert.Equal((0.25f, 0.25f), (PlayerPrefs.GetFloat("BalonTup"), PlayerPrefs.GetFloat("BalonHasar")));
-        var cevaplar = new[] { "A", "B", "C", "D" }.Select(Yazi).ToList();
         Assert.Contains("8", cevaplar);
 
-        Komut("GameController.DogruCevapKontrolu " + cevaplar.IndexOf("8"), "kare 200");
+        Cevapla(cevaplar, true);
         Assert.Equal(("DOĞRU CEVAP", "2 x 2 x 2"), (Yazi("SonucText"), Yazi("SoruSonucText")));
         Assert.Equal(2, PlayerPrefs.GetInt("Seviye"));
         Assert.Equal(8, GameController.Altin + GameController.Elmas);
@@ -164,12 +163,12 @@ public class OyunTestleri
     public void YanlisCevapSeviyeyiKorurIkinciOyunYalnizKendiKazanciniOder()
     {
         Oyun();
-        KupuTamamlaVeCevapla(false);
+        Cevapla(KupuTamamla(), false);
         Assert.Equal(("YANLIŞ CEVAP", 1), (Yazi("SonucText"), PlayerPrefs.GetInt("Seviye")));
         var altin = PlayerPrefs.GetInt("Altin");
 
         Komut("GameControllerScript.OyunaBasla 1", "kare 2");
-        KupuTamamlaVeCevapla(true);
+        Cevapla(KupuTamamla(), true);
         Assert.Equal(8, GameController.Altin + GameController.Elmas);
         Assert.Equal(altin + GameController.Altin * 10, PlayerPrefs.GetInt("Altin"));
     }
