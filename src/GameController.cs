@@ -262,7 +262,7 @@ public class GameController : MonoBehaviour {
                             {
                                 Oyun.OyuncuOkSaiyi++;
                                 KalanOkSayisi -= 1;
-                                if (KalanOkSayisi > 0)
+                                if (KalanOkSayisi >= 0)
                                 {
                                     GameObject _ok = Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity) as GameObject;
                                     txtOkSayisi.text = KalanOkSayisi.ToString();
@@ -278,7 +278,7 @@ public class GameController : MonoBehaviour {
                 {
                     Oyun.OyuncuOkSaiyi++;
                     KalanOkSayisi -= 1;
-                    if (KalanOkSayisi > 0)
+                    if (KalanOkSayisi >= 0)
                     {
                         GameObject _ok = Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity) as GameObject;
                         txtOkSayisi.text = KalanOkSayisi.ToString();

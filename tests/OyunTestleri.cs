@@ -45,7 +45,7 @@ public class OyunTestleri
         {
             Komut("bas Space", "kare", "birak Space", "kare 24");
         }
-        Assert.True(OyunBitti);
+        Assert.Equal((true, "0"), (OyunBitti, Yazi("txtOkSayisi")));
         Assert.NotEmpty(Program.Bul("Kacan1"));
         Assert.True(Bilesen<Rigidbody2D>("Balon").isKinematic);
     }
