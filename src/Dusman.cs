@@ -93,6 +93,7 @@ public class Dusman : MonoBehaviour {
     {
         if(Random.Range(0,100) == 7)
         {
+            Oklar.RemoveAll(ok => ok == null);
             if (this.transform.position.x < 4f && Oklar.Count < MaxOkSayisi)
             {
                 GameObject YeniOk = Instantiate(DusmanOkPrefab, new Vector3(this.transform.position.x + 1.89f, this.transform.position.y + 1.2f, this.transform.position.z), Quaternion.identity) as GameObject;
