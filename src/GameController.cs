@@ -372,7 +372,7 @@ public class GameController : MonoBehaviour {
             for (var i = 0; i < 4; i++)
             {
                 int randomSayi = UnityEngine.Random.Range(0, 100);
-                if (mylist.Contains(randomSayi))
+                if (mylist.Contains(randomSayi) || randomSayi == altinCount)
                 {
                     i--;
                 }
