@@ -330,7 +330,7 @@ public class GameController : MonoBehaviour {
         {
             Destroy(Kacan2);
         }
-        else if (KacanBalonSayisi == 3)
+        else if (KacanBalonSayisi == 3 && !Oyuncu.Oldu)
         {
             KacanBalonSayisi = 0;
             Destroy(Kacan1);

@@ -48,6 +48,8 @@ public class OyunTestleri
         Assert.Equal((true, "0"), (OyunBitti, Yazi("txtOkSayisi")));
         Assert.NotEmpty(Program.Bul("Kacan1"));
         Assert.True(Bilesen<Rigidbody2D>("Balon").isKinematic);
+        Komut("kare 1500");
+        Assert.Equal((0.5f, 0.5f), (PlayerPrefs.GetFloat("BalonTup"), PlayerPrefs.GetFloat("BalonHasar")));
     }
 
     [Fact]
