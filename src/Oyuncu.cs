@@ -1,7 +1,7 @@
 /*
- * Ends the game for the player. A trigger hit by an object tagged "DusmanOk" destroys that object,
- * shows the game-over panel and calls GameController.BalonDegerAzalt. The static Oldu flag is
- * reset in Start. Once it is set, Update moves the player down 5 units per second.
+ * Ends the game for the player. While Oldu is not set, a trigger hit by an object tagged "DusmanOk"
+ * destroys that object, shows the game-over panel and calls GameController.BalonDegerAzalt. The
+ * static Oldu flag is reset in Start. Once it is set, Update moves the player down 5 units per second.
  */
 using UnityEngine;
 
@@ -41,7 +41,7 @@ public class Oyuncu : MonoBehaviour
     void OnTriggerEnter2D(Collider2D coll)
     {
 
-        if (coll.gameObject.tag == "DusmanOk")
+        if (coll.gameObject.tag == "DusmanOk" && !Oldu)
         {
 
             Destroy(coll.gameObject);
