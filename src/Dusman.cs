@@ -72,7 +72,7 @@ public class Dusman : MonoBehaviour {
                 B2.SetActive(true);
                 OlduMu = true;
                 Destroy(coll.gameObject);
-                Oyun.OyuncuOkSaiyi--;
+                Oyun.OyuncuOkSayisi--;
                 GameController.AltinAc();
 
                 if(this.gameObject.name =="DusmanK(Clone)")

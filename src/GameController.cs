@@ -102,7 +102,7 @@ public class GameController : MonoBehaviour {
         sayacKup = 0;
         Altin = 0;
         Elmas = 0;
-        Oyun.OyuncuOkSaiyi = 0;
+        Oyun.OyuncuOkSayisi = 0;
         Dusmanlar = new List<GameObject>();
         RasgeleKonumlar = new List<float>();
         RasgeleKonumlar.Add(1.19f);
@@ -256,11 +256,11 @@ public class GameController : MonoBehaviour {
                     }
                     if (Son.position.x > ekran_ortasi)
                     {
-                        if (Son.phase == TouchPhase.Began && Oyun.OyuncuOkSaiyi < MaxOkSayisi)
+                        if (Son.phase == TouchPhase.Began && Oyun.OyuncuOkSayisi < MaxOkSayisi)
                         {
                             if (!Oyuncu.Oldu)
                             {
-                                Oyun.OyuncuOkSaiyi++;
+                                Oyun.OyuncuOkSayisi++;
                                 KalanOkSayisi -= 1;
                                 if (KalanOkSayisi >= 0)
                                 {
@@ -274,9 +274,9 @@ public class GameController : MonoBehaviour {
 
                 }
 
-                if (Input.GetKeyDown(KeyCode.Space) && Oyun.OyuncuOkSaiyi < MaxOkSayisi)
+                if (Input.GetKeyDown(KeyCode.Space) && Oyun.OyuncuOkSayisi < MaxOkSayisi)
                 {
-                    Oyun.OyuncuOkSaiyi++;
+                    Oyun.OyuncuOkSayisi++;
                     KalanOkSayisi -= 1;
                     if (KalanOkSayisi >= 0)
                     {

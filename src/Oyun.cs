@@ -5,5 +5,5 @@ using UnityEngine;
 
 public static class Oyun
 {
-    public static int OyuncuOkSaiyi { get; set; } // Class da bulunan ok sayısını almyıoruz 
+    public static int OyuncuOkSayisi { get; set; } // Class da bulunan ok sayısını almyıoruz 
 }

@@ -29,7 +29,7 @@ public class OyuncuOk : MonoBehaviour
             if (transform.position.x > 8.34f) // kameradan uzaklaşınca okları yok et
             {
                 Destroy(gameObject);
-                Oyun.OyuncuOkSaiyi--;
+                Oyun.OyuncuOkSayisi--;
 
             }
         }
