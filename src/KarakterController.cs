@@ -78,22 +78,22 @@ public class KarakterController : MonoBehaviour
     public void SetBalonRenk()
     {
 
-        int BalonIndex = 0;
+        int KarakterIndex = 0;
 
         // Reads the character key rather than a balloon key, so the profile picture follows the
         // selected character.
         if (PlayerPrefs.HasKey("KarakterIndex"))
         {
-            BalonIndex = PlayerPrefs.GetInt("KarakterIndex");
+            KarakterIndex = PlayerPrefs.GetInt("KarakterIndex");
         }
 
-        if (BalonIndex > 5)
+        if (KarakterIndex > 5)
         {
-            BalonIndex = 0;
+            KarakterIndex = 0;
         }
 
 
-        Profil.sprite = ProfilSprite[BalonIndex];
+        Profil.sprite = ProfilSprite[KarakterIndex];
     }
 
 
