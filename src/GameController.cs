@@ -264,7 +264,7 @@ public class GameController : MonoBehaviour {
                                 KalanOkSayisi -= 1;
                                 if (KalanOkSayisi >= 0)
                                 {
-                                    GameObject _ok = Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity) as GameObject;
+                                    Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity);
                                     txtOkSayisi.text = KalanOkSayisi.ToString();
                                 }
                             }
@@ -280,7 +280,7 @@ public class GameController : MonoBehaviour {
                     KalanOkSayisi -= 1;
                     if (KalanOkSayisi >= 0)
                     {
-                        GameObject _ok = Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity) as GameObject;
+                        Instantiate(oyuncuOkPrefab, new Vector3(OyuncuObject.transform.position.x, OyuncuObject.transform.position.y, OyuncuObject.transform.position.z), Quaternion.identity);
                         txtOkSayisi.text = KalanOkSayisi.ToString();
                     }
                 }
@@ -356,7 +356,7 @@ public class GameController : MonoBehaviour {
             altinlar.Add(child.gameObject);
         }
         altinCount = altinlar.Count;
-        KalanOkSayisi = altinCount + Convert.ToInt32((altinCount / Seviye)) + 3;
+        KalanOkSayisi = altinCount + altinCount / Seviye + 3;
         txtOkSayisi.text = KalanOkSayisi.ToString();
 
     }
@@ -367,7 +367,7 @@ public class GameController : MonoBehaviour {
         if (altinSayac + 1 == altinCount)
         {
             BalonDegerAzalt();
-            SecilenKup.transform.position = new Vector3((float)-7.51, (float)5.19, (float)5.07);
+            SecilenKup.transform.position = new Vector3(-7.51f, 5.19f, 5.07f);
             List<int> mylist = new List<int>();
             for (var i = 0; i < 4; i++)
             {
