@@ -24,7 +24,7 @@ public class OyuncuOk : MonoBehaviour
         // While paused, the arrow neither moves nor gets removed.
         if (!GameController.Paused)
         {
-            x = x - -Hiz;
+            x += Hiz;
             gameObject.transform.Translate(Vector2.right * 12 * Time.deltaTime);
             if (transform.position.x > 8.34f) // kameradan uzaklaşınca okları yok et
             {
