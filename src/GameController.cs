@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
 
